@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using System.IO;
-using Renrolin;
 using System.Windows;
 using Microsoft.Win32;
 using System.Xml;
@@ -17,14 +16,14 @@ namespace Busylight_BRIVOLIA
         /// </summary>
         static string Get3CXPath()
         {
-            RegistryKey key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\BRIVOLIA\BRIVOLIAPhone for Windows");
+            RegistryKey key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SOFTWARE\BRIVOLIA\BRIVOLIAPhone for Windows");
             // GetValue returns null when the Path value is absent, which the empty check below
             // treats like a missing key.
             string path = key != null ? (string)key.GetValue("Path") : null;
 
             if (string.IsNullOrEmpty(path))
             {
-                key = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\BRIVOLIA\BRIVOLIAPhone for Windows");
+                key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"SOFTWARE\BRIVOLIA\BRIVOLIAPhone for Windows");
                 path = key != null ? (string)key.GetValue("Path") : null;
             }
             if(string.IsNullOrEmpty(path))
