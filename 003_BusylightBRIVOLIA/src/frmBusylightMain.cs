@@ -94,6 +94,7 @@ namespace Busylight_BRIVOLIA
                 SetSoundChecked();
                 SetVolumeChecked();
                 SetIMVolumeChecked();
+                SetMuteOnAwayChecked();
                
                 SetBrightnessChecked();
             }
@@ -183,15 +184,15 @@ namespace Busylight_BRIVOLIA
 
         private void notifyIcon1_Click(object sender, EventArgs e)
         {
-            // Click gives EventArgs statically; the cast relies on the tray icon passing
-            // MouseEventArgs for clicks.
-            if (((MouseEventArgs)e).Button == MouseButtons.Left)
+            // Click gives EventArgs statically; Mono's tray icon passes plain EventArgs, so only
+            // a MouseEventArgs click is read.
+            if ((e as MouseEventArgs)?.Button == MouseButtons.Left)
             {
                 // NotifyIcon opens its menu only on right-click; this calls its non-public
-                // ShowContextMenu by reflection so a left-click opens it too. The lookup returns
-                // null if that member is absent.
+                // ShowContextMenu by reflection so a left-click opens it too, where that member
+                // exists.
                 MethodInfo mi = typeof(NotifyIcon).GetMethod("ShowContextMenu", BindingFlags.Instance | BindingFlags.NonPublic);
-                mi.Invoke(niMain, null);
+                mi?.Invoke(niMain, null);
             }
         }
 
