@@ -585,11 +585,9 @@ namespace Busylight_BRIVOLIA
 
             Logger.WriteLine(" value for BusyInACallColor: " + Registry.GetStringValue("BusyInACallColor","Pulse"));
 
-            // These "ringing" lines read the Available keys with the ringing fallbacks; they do
-            // not show what Ringing uses, which reads the "Ringing" keys.
-            Logger.WriteLine(" DefaultValue for ringing.RedRgbValue: " + Registry.GetDwordValue("Available", "Red", 0));
-            Logger.WriteLine(" DefaultValue for ringing.GreenRgbValue: " + Registry.GetDwordValue("Available", "Green", 0));
-            Logger.WriteLine(" DefaultValue for ringing.BlueRgbValue: " + Registry.GetDwordValue("Available", "Blue", defaultvalues.default_ringing_blue));
+            Logger.WriteLine(" DefaultValue for ringing.RedRgbValue: " + Registry.GetDwordValue("Ringing", "Red", 0));
+            Logger.WriteLine(" DefaultValue for ringing.GreenRgbValue: " + Registry.GetDwordValue("Ringing", "Green", 0));
+            Logger.WriteLine(" DefaultValue for ringing.BlueRgbValue: " + Registry.GetDwordValue("Ringing", "Blue", defaultvalues.default_ringing_blue));
 
             Logger.WriteLine(" DefaultValue for flash.RedRgbValue: " + Registry.GetDwordValue("MissedCallAlert", "Red", 0));
             Logger.WriteLine(" DefaultValue for flash.GreenRgbValue: " + Registry.GetDwordValue("MissedCallAlert", "Green",0));
