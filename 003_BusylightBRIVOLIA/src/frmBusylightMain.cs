@@ -175,6 +175,10 @@ namespace Busylight_BRIVOLIA
 
         private void frmFonComfortMain_FormClosing(object sender, FormClosingEventArgs e)
         {
+            // Takes the icon and its menu away; under Mono they do not join the components
+            // container, and left undisposed they keep the program from ending.
+            niMain.Dispose();
+            cmsMenu.Dispose();
         }
 
         private void tsmiExit_Click(object sender, EventArgs e)

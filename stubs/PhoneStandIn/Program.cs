@@ -8,6 +8,7 @@
 //   quit                             (or the end of input) ends the program
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using MyPhonePlugins;
@@ -142,6 +143,12 @@ namespace PhoneStandIn
                 Console.Error.WriteLine("Usage: mono PhoneStandIn.exe path/to/BusylightPlugin.dll");
                 Environment.Exit(2);
             }
+
+            // The plug-in turns the light off from its finalizer when the phone ends; Mono may
+            // finalize the console's stream before that, so this one is kept open.
+            Stream stdout = Console.OpenStandardOutput();
+            GC.SuppressFinalize(stdout);
+            Console.SetOut(new StreamWriter(stdout) { AutoFlush = true });
 
             var phone = new PhoneCallHandler();
             Type loader = Assembly.LoadFrom(args[0]).GetTypes().First(t => t.IsDefined(typeof(CRMPluginLoaderAttribute), false));

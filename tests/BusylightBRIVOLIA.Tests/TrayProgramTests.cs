@@ -257,10 +257,14 @@ namespace Busylight_BRIVOLIA.Tests
         public void ExitEndsTheProgram()
         {
             Start(null);
+            bool iconDisposed = false;
+            Field<NotifyIcon>("niMain").Disposed += (sender, e) => iconDisposed = true;
 
             Click("tsmiExit");
 
             Assert.True(form.IsDisposed);
+            Assert.True(iconDisposed);
+            Assert.True(Field<ContextMenuStrip>("cmsMenu").IsDisposed);
         }
 
         [Fact]
