@@ -248,9 +248,10 @@ namespace Busylight_BRIVOLIA.Tests
             Busylight.KuandoSDK before = Field<BusyLight>("busyLight").busylight;
 
             Click("tsmiResetLight");
+            Pump(() => Light.Length == 2);
 
             Assert.NotSame(before, Field<BusyLight>("busyLight").busylight);
-            Assert.Equal("Busylight: Light 18,16,0 event=Presence/Away", Light[0]);
+            Assert.Equal(new[] { "Busylight: Light 18,16,0 event=Presence/Away", "Busylight: Light 18,16,0 event=Presence/Away" }, Light);
         }
 
         [Fact]

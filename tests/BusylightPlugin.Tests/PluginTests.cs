@@ -103,6 +103,18 @@ namespace Busylight_BRIVOLIA.Tests
         }
 
         [Fact]
+        public void TheStartUpLogShowsTheRingingColour()
+        {
+            Registry.SetDwordValue("Ringing", "Red", 9);
+            var log = new System.Diagnostics.TextWriterTraceListener(Writer);
+            System.Diagnostics.Debug.Listeners.Add(log);
+            try { new BusyLight(); }
+            finally { System.Diagnostics.Debug.Listeners.Remove(log); }
+
+            Assert.Contains(Printed(), l => l.EndsWith("DefaultValue for ringing.RedRgbValue: 9"));
+        }
+
+        [Fact]
         public void AnEndedCallLeavesTheLightToTheCallThatRemains()
         {
             Run("call c1 Connected 200", "call c2 Ringing 300");
