@@ -15,18 +15,18 @@ namespace Busylight_BRIVOLIA.Tests
     /// </summary>
     public class TrayProgramTests : TestBench, IDisposable
     {
-        readonly string PhoneFolder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+        readonly string phoneFolder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
         readonly TraceListener log;
         frmBusylightMain form;
 
         public TrayProgramTests()
         {
-            Directory.CreateDirectory(PhoneFolder);
-            File.WriteAllText(Path.Combine(PhoneFolder, "BusylightPlugin.dll"), "");
-            File.WriteAllText(Path.Combine(PhoneFolder, "BusylightSDK.dll"), "");
+            Directory.CreateDirectory(phoneFolder);
+            File.WriteAllText(Path.Combine(phoneFolder, "BusylightPlugin.dll"), "");
+            File.WriteAllText(Path.Combine(phoneFolder, "BusylightSDK.dll"), "");
             WritePhoneConfig("CrmPlugin,BusylightPlugin");
             using (var key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"SOFTWARE\BRIVOLIA\BRIVOLIAPhone for Windows"))
-                key.SetValue("Path", PhoneFolder);
+                key.SetValue("Path", phoneFolder);
             log = new TextWriterTraceListener(Writer);
             Debug.Listeners.Add(log);
         }
@@ -40,7 +40,7 @@ namespace Busylight_BRIVOLIA.Tests
 
         void WritePhoneConfig(string plugins)
         {
-            File.WriteAllText(Path.Combine(PhoneFolder, "BRIVOLIAWin8Phone.user.config"),
+            File.WriteAllText(Path.Combine(phoneFolder, "BRIVOLIAWin8Phone.user.config"),
                 "<configuration><appSettings><add key=\"CRMPlugin\" value=\"" + plugins + "\" /></appSettings></configuration>");
         }
 
@@ -57,7 +57,7 @@ namespace Busylight_BRIVOLIA.Tests
             Pump(() => Light.Length > 0);
         }
 
-        List<string> printed = new List<string>();
+        readonly List<string> printed = new List<string>();
 
         /// <summary>
         /// What the light stand-in has printed since the last click.
@@ -294,13 +294,13 @@ namespace Busylight_BRIVOLIA.Tests
             Assert.True(_BRIVOLIAHealth.DoesConfigExist());
             Assert.True(_BRIVOLIAHealth.IsConfigOK());
 
-            File.Delete(Path.Combine(PhoneFolder, "BusylightSDK.dll"));
+            File.Delete(Path.Combine(phoneFolder, "BusylightSDK.dll"));
             WritePhoneConfig("CrmPlugin");
             Assert.False(_BRIVOLIAHealth.DoesBusylightFilesExist());
             Assert.True(_BRIVOLIAHealth.DoesConfigExist());
             Assert.False(_BRIVOLIAHealth.IsConfigOK());
 
-            File.Delete(Path.Combine(PhoneFolder, "BRIVOLIAWin8Phone.user.config"));
+            File.Delete(Path.Combine(phoneFolder, "BRIVOLIAWin8Phone.user.config"));
             Assert.False(_BRIVOLIAHealth.DoesConfigExist());
             Assert.False(_BRIVOLIAHealth.IsConfigOK());
         }
