@@ -27,6 +27,9 @@ namespace Busylight_BRIVOLIA
         public static void Loader(IMyPhoneCallHandler callHandler)
         {
             _instance = new BusylightPlugin(callHandler);
+            // A light found, or a hub connected, after loading shows the active profile again.
+            busylight.BusyLightChanged -= SynchronizeProfile;
+            busylight.BusyLightChanged += SynchronizeProfile;
             Logger.WriteLine($"Loader called.");
         }
 

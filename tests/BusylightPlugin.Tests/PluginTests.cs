@@ -1,5 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
+using System.Threading;
 using PhoneStandIn;
 using Xunit;
 
@@ -16,6 +18,26 @@ namespace Busylight_BRIVOLIA.Tests
         static readonly List<PhoneCallHandler> phones = new List<PhoneCallHandler>();
 
         readonly PhoneCallHandler phone = new PhoneCallHandler();
+
+        static readonly BusyLight light = (BusyLight)typeof(BusylightPlugin).GetField("busylight", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+
+        // The light stand-in reports the light found half a second after the plug-in's class is
+        // first used; waiting for that here keeps the light it re-drives out of every test.
+        static PluginTests()
+        {
+            WaitUntilFound(() => { });
+        }
+
+        static void WaitUntilFound(System.Action start)
+        {
+            using (ManualResetEventSlim found = new ManualResetEventSlim())
+            {
+                light.BusyLightChanged += found.Set;
+                start();
+                found.Wait(5000);
+                light.BusyLightChanged -= found.Set;
+            }
+        }
 
         public PluginTests()
         {
@@ -47,6 +69,16 @@ namespace Busylight_BRIVOLIA.Tests
 
             Assert.Equal(new[] { "Busylight: Light 0,50,0 event=Presence/Available" }, Printed());
             Assert.Equal("Available", State());
+        }
+
+        [Fact]
+        public void ALightFoundAfterLoadingShowsTheActiveProfileAgain()
+        {
+            Run("profile 17");
+
+            WaitUntilFound(light.ResetDevice);
+
+            Assert.Equal(new[] { "Busylight: Light 18,16,0 event=Presence/Away" }, Printed());
         }
 
         [Fact]
