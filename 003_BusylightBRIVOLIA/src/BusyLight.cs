@@ -224,14 +224,12 @@ namespace Busylight_BRIVOLIA
                     {
                         BusylightVolume volume = (BusylightVolume)(Registry.GetDwordValue("Volume", defaultvalues.default_volume));
                         // Stored integers are cast straight to the SDK enums with no range check.
-                        // When no value is stored, the sound clip is 5 here, but SetSoundCheck
-                        // uses 1.
+                        // When no value is stored, the sound clip is 5, as in SetSoundCheck.
                         BusylightSoundClip soundClip = (BusylightSoundClip)(Registry.GetDwordValue("SoundClip", 5));
 
-                        // The stored length is multiplied by 8 and cast to byte for Alert2, so any
-                        // product above 255 wraps. For example, a stored 10 gives 80, while a
-                        // stored 40 gives 320, which becomes 64. A stored 0 means the alert has no
-                        // limit.
+                        // The stored length is multiplied by 8 and passed to Alert2 as a byte, so
+                        // any product above 255 is held at 255. For example, a stored 10 gives 80,
+                        // while a stored 40 gives 255. A stored 0 means the alert has no limit.
                         int maxRingAlertLength_ms = Registry.GetDwordValue("MaxRingingAlertLength", 0) * 8;
 
                         if (maxRingAlertLength_ms == 0)
@@ -240,7 +238,7 @@ namespace Busylight_BRIVOLIA
                         }
                         else
                         {
-                            busylight.Alert2(ringColor, soundClip, volume, (byte)maxRingAlertLength_ms, "Call Alert");
+                            busylight.Alert2(ringColor, soundClip, volume, (byte)Math.Min(maxRingAlertLength_ms, 255), "Call Alert");
                         }
                     }
                 }
@@ -489,7 +487,7 @@ namespace Busylight_BRIVOLIA
         internal void SetSoundCheck(bool playSound)
         {
             Logger.WriteLine("Busylight.SetSoundCheck called");
-            int selected_clip = Registry.GetDwordValue("SoundClip", 1);
+            int selected_clip = Registry.GetDwordValue("SoundClip", 5);
             BusylightSoundClip slectedSoundClicp = (BusylightSoundClip)selected_clip;
             if (playSound == true)
             {

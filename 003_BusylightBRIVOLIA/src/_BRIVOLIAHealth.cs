@@ -20,11 +20,13 @@ namespace Busylight_BRIVOLIA
             // GetValue returns null when the Path value is absent, which the empty check below
             // treats like a missing key.
             string path = key != null ? (string)key.GetValue("Path") : null;
+            key?.Dispose();
 
             if (string.IsNullOrEmpty(path))
             {
                 key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"SOFTWARE\BRIVOLIA\BRIVOLIAPhone for Windows");
                 path = key != null ? (string)key.GetValue("Path") : null;
+                key?.Dispose();
             }
             if(string.IsNullOrEmpty(path))
             {

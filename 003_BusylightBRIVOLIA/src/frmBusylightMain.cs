@@ -266,9 +266,9 @@ namespace Busylight_BRIVOLIA
         private void SetSoundChecked()
         {
             bool valueFromAppSettings;
-            // Defaults to clip value 1 when unset; the out flag reports whether the value came
-            // from app settings.
-            int soundClipInt = Registry.GetDwordValue("SoundClip", 1, out valueFromAppSettings);
+            // Defaults to clip value 5, the clip that Ringing plays, when unset; the out flag
+            // reports whether the value came from app settings.
+            int soundClipInt = Registry.GetDwordValue("SoundClip", 5, out valueFromAppSettings);
             Busylight.BusylightSoundClip sound = (Busylight.BusylightSoundClip)soundClipInt;
 
             tsmiOpenOffice.Checked = (sound == Busylight.BusylightSoundClip.OpenOffice);
@@ -508,6 +508,7 @@ namespace Busylight_BRIVOLIA
         {
             frmAboutBox frmAboutBoxInstance = new frmAboutBox(busyLight.busylight);
             frmAboutBoxInstance.ShowDialog();
+            frmAboutBoxInstance.Dispose();
         }
 
         private void tsmiBrightnessHigh_Click(object sender, EventArgs e)

@@ -273,9 +273,9 @@ namespace Busylight_BRIVOLIA
                         }
                         else
                         {
-                            // The cast to byte wraps for results above 255. For example, a stored
-                            // 40 gives 320, which becomes 64.
-                            busylight.Alert2(blc_Light, soundclip, volume,(byte)(ringingAlertLength), "Call Alert");
+                            // Alert2 takes a byte, so results above 255 are held at 255. For
+                            // example, a stored 40 gives 255.
+                            busylight.Alert2(blc_Light, soundclip, volume,(byte)Math.Min(ringingAlertLength, 255), "Call Alert");
                         }
                     }
                 }
@@ -538,13 +538,13 @@ namespace Busylight_BRIVOLIA
         {
             Logger.WriteLine("Busylight.SetSoundCheck called");
 
-            int soundClip = Registry.GetDwordValue("SoundClip", 1);
+            int soundClip = Registry.GetDwordValue("SoundClip", 5);
             BusylightSoundClip mySoundClip = (BusylightSoundClip)soundClip;
 
             if (playSound)
             {
-                // The test uses SoundClip fallback 1, while Ringing falls back to 5, so with no
-                // stored clip the two play different sounds.
+                // The test uses the same SoundClip fallback as Ringing, 5, so with no stored
+                // clip it plays the ring sound.
                 int volume = Registry.GetDwordValue("Volume", defaultvalues.default_volume);
                 busylight.AlertAndReturn(
                    Busylight.BusylightColor.Red,

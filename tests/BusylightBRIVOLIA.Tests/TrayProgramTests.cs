@@ -98,6 +98,8 @@ namespace Busylight_BRIVOLIA.Tests
             Item(item).PerformClick();
         }
 
+        readonly List<Form> shown = new List<Form>();
+
         /// <summary>
         /// Clicks an item that opens a dialog; each dialog is read ("caption: control texts") and
         /// closed by its first button.
@@ -105,11 +107,13 @@ namespace Busylight_BRIVOLIA.Tests
         List<string> ClickAndCloseDialogs(string item)
         {
             var dialogs = new List<string>();
+            shown.Clear();
             var timer = new Timer { Interval = 100 };
             timer.Tick += (sender, e) =>
             {
                 foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f != form).ToList())
                 {
+                    shown.Add(dialog);
                     dialogs.Add(dialog.Text + ": " + string.Join(" | ", dialog.Controls.Cast<Control>().Select(c => c.Text)));
                     Button button = dialog.Controls.OfType<Button>().FirstOrDefault();
                     if (button != null) button.PerformClick(); else dialog.Close();
@@ -149,14 +153,18 @@ namespace Busylight_BRIVOLIA.Tests
         [Fact]
         public void AVolumeIsStoredCheckedAndPlayed()
         {
-            Start("Available");
+            // No clip is stored: the menu, the ring and the sound check all use the ring's clip.
+            Registry.SetDwordValue("MaxRingingAlertLength", 32);
+            Start("Ringing");
+            Assert.Equal(new[] { "Busylight: Alert2 0,0,50 clip=KuandoTrain volume=75 length=255 event=Alert/Call Alert" }, Light);
+            Assert.True(Item("tsmiKuandoTrain").Checked);
 
             Click("tsmiVol025");
 
             Assert.Equal(25, Registry.GetDwordValue("Volume", 0));
             Assert.True(Item("tsmiVol025").Checked);
             Assert.False(Item("tsmiVol075").Checked);
-            Assert.Equal("Busylight: AlertAndReturn 100,0,0 clip=OpenOffice volume=25 event=Alert/Test", Light[0]);
+            Assert.Equal("Busylight: AlertAndReturn 100,0,0 clip=KuandoTrain volume=25 event=Alert/Test", Light[0]);
         }
 
         [Fact]
@@ -228,6 +236,7 @@ namespace Busylight_BRIVOLIA.Tests
             Assert.Contains("Light: connected", about);
             Assert.Contains("Omega: no", about);
             Assert.Single(Application.OpenForms.Cast<Form>());
+            Assert.True(Assert.Single(shown).IsDisposed);
         }
 
         [Fact]

@@ -110,6 +110,10 @@ namespace Busylight_BRIVOLIA.Tests
             Registry.SetDwordValue("MaxRingingAlertLength", 5);
             Assert.Equal(new[] { "Busylight: Alert2 0,0,50 clip=Quiet volume=50 length=40 event=Alert/Call Alert" },
                 Run("call c1 Ended", "call c2 Ringing 300").Skip(1));
+
+            Registry.SetDwordValue("MaxRingingAlertLength", 32);
+            Assert.Equal(new[] { "Busylight: Alert2 0,0,50 clip=Quiet volume=50 length=255 event=Alert/Call Alert" },
+                Run("call c2 Ended", "call c3 Ringing 400").Skip(1));
         }
 
         [Fact]
