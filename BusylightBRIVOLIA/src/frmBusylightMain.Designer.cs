@@ -39,7 +39,7 @@ namespace Busylight_BRIVOLIA
             this.tsmiAVRingtones = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiOpenOffice = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiQuiet = new System.Windows.Forms.ToolStripMenuItem();
-            this.tmsiFunky = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmiFunky = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiFairytale = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiKuandoTrain = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiTelephoneNordic = new System.Windows.Forms.ToolStripMenuItem();
@@ -82,7 +82,7 @@ namespace Busylight_BRIVOLIA
             // 
             this.niMain.ContextMenuStrip = this.cmsMenu;
             resources.ApplyResources(this.niMain, "niMain");
-            this.niMain.Click += new System.EventHandler(this.notifyIcon1_Click);
+            this.niMain.Click += new System.EventHandler(this.niMain_Click);
             // 
             // cmsMenu
             // 
@@ -93,7 +93,7 @@ namespace Busylight_BRIVOLIA
             this.tsmi_Check3cx,
             this.tsmiResetLight,
             this.tsmiExit});
-            this.cmsMenu.Name = "contextMenuStrip1";
+            this.cmsMenu.Name = "cmsMenu";
             resources.ApplyResources(this.cmsMenu, "cmsMenu");
             // 
             // tsmiSound
@@ -110,7 +110,7 @@ namespace Busylight_BRIVOLIA
             this.tsmiAVRingtones.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.tsmiOpenOffice,
             this.tsmiQuiet,
-            this.tmsiFunky,
+            this.tsmiFunky,
             this.tsmiFairytale,
             this.tsmiKuandoTrain,
             this.tsmiTelephoneNordic,
@@ -131,11 +131,11 @@ namespace Busylight_BRIVOLIA
             resources.ApplyResources(this.tsmiQuiet, "tsmiQuiet");
             this.tsmiQuiet.Click += new System.EventHandler(this.tsmiQuiet_Click);
             // 
-            // tmsiFunky
+            // tsmiFunky
             // 
-            this.tmsiFunky.Name = "tmsiFunky";
-            resources.ApplyResources(this.tmsiFunky, "tmsiFunky");
-            this.tmsiFunky.Click += new System.EventHandler(this.tmsiFunky_Click);
+            this.tsmiFunky.Name = "tsmiFunky";
+            resources.ApplyResources(this.tsmiFunky, "tsmiFunky");
+            this.tsmiFunky.Click += new System.EventHandler(this.tsmiFunky_Click);
             // 
             // tsmiFairytale
             // 
@@ -397,9 +397,9 @@ namespace Busylight_BRIVOLIA
             this.Name = "frmBusylightMain";
             this.ShowInTaskbar = false;
             this.WindowState = System.Windows.Forms.FormWindowState.Minimized;
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmFonComfortMain_FormClosing);
-            this.Load += new System.EventHandler(this.frmFonComfortMain_Load);
-            this.Shown += new System.EventHandler(this.frmFonComfortMain_Shown);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmBusylightMain_FormClosing);
+            this.Load += new System.EventHandler(this.frmBusylightMain_Load);
+            this.Shown += new System.EventHandler(this.frmBusylightMain_Shown);
             this.cmsMenu.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.dgStatus)).EndInit();
             this.ResumeLayout(false);
@@ -446,7 +446,7 @@ namespace Busylight_BRIVOLIA
         private System.Windows.Forms.ToolStripMenuItem tsmiAVRingtones;
         private System.Windows.Forms.ToolStripMenuItem tsmiOpenOffice;
         private System.Windows.Forms.ToolStripMenuItem tsmiQuiet;
-        private System.Windows.Forms.ToolStripMenuItem tmsiFunky;
+        private System.Windows.Forms.ToolStripMenuItem tsmiFunky;
         private System.Windows.Forms.ToolStripMenuItem tsmiFairytale;
         private System.Windows.Forms.ToolStripMenuItem tsmiKuandoTrain;
         private System.Windows.Forms.ToolStripMenuItem tsmiTelephoneNordic;

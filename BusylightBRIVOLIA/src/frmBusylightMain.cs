@@ -135,20 +135,20 @@ namespace Busylight_BRIVOLIA
             Logger.WriteLine("SystemEvents_SessionSwitch called.");
         }
 
-        private void frmFonComfortMain_Load(object sender, EventArgs e)
+        private void frmBusylightMain_Load(object sender, EventArgs e)
         {
             // The form is only a host for the tray icon and menu; it is hidden at load so only the
             // icon shows.
             this.Hide();
-            Logger.WriteLine("frmFonComfortMain_Load ended.");
+            Logger.WriteLine("frmBusylightMain_Load ended.");
         }
 
-        private void frmFonComfortMain_Shown(object sender, EventArgs e)
+        private void frmBusylightMain_Shown(object sender, EventArgs e)
         {
             // The result is ignored here; the health check runs once after the form is first
             // shown.
             _BRIVOLIAHealth.Is3CXHealthy();
-            Logger.WriteLine("frmFonComfortMain_Shown ended.");
+            Logger.WriteLine("frmBusylightMain_Shown ended.");
         }
 
            
@@ -173,7 +173,7 @@ namespace Busylight_BRIVOLIA
             busyLight.DriveBusylight(state);
         }
 
-        private void frmFonComfortMain_FormClosing(object sender, FormClosingEventArgs e)
+        private void frmBusylightMain_FormClosing(object sender, FormClosingEventArgs e)
         {
             // Takes the icon and its menu away; under Mono they do not join the components
             // container, and left undisposed they keep the program from ending.
@@ -186,7 +186,7 @@ namespace Busylight_BRIVOLIA
             this.Close();
         }
 
-        private void notifyIcon1_Click(object sender, EventArgs e)
+        private void niMain_Click(object sender, EventArgs e)
         {
             // Click gives EventArgs statically; Mono's tray icon passes plain EventArgs, so only
             // a MouseEventArgs click is read.
@@ -217,7 +217,7 @@ namespace Busylight_BRIVOLIA
             SetSoundChecked();
         }
 
-        private void tmsiFunky_Click(object sender, EventArgs e)
+        private void tsmiFunky_Click(object sender, EventArgs e)
         {
             SetSound(Busylight.BusylightSoundClip.Funky, true);
             SetSoundChecked();
@@ -273,7 +273,7 @@ namespace Busylight_BRIVOLIA
 
             tsmiOpenOffice.Checked = (sound == Busylight.BusylightSoundClip.OpenOffice);
             tsmiQuiet.Checked = (sound == Busylight.BusylightSoundClip.Quiet);
-            tmsiFunky.Checked = (sound == Busylight.BusylightSoundClip.Funky);
+            tsmiFunky.Checked = (sound == Busylight.BusylightSoundClip.Funky);
             tsmiFairytale.Checked = (sound == Busylight.BusylightSoundClip.Fairytale);
             tsmiKuandoTrain.Checked = (sound == Busylight.BusylightSoundClip.KuandoTrain);
             tsmiTelephoneNordic.Checked = (sound == Busylight.BusylightSoundClip.TelephoneNordic);
@@ -285,7 +285,7 @@ namespace Busylight_BRIVOLIA
             // the menu.
             tsmiOpenOffice.Enabled = !valueFromAppSettings;
             tsmiQuiet.Enabled = !valueFromAppSettings;
-            tmsiFunky.Enabled = !valueFromAppSettings;
+            tsmiFunky.Enabled = !valueFromAppSettings;
             tsmiFairytale.Enabled = !valueFromAppSettings;
             tsmiKuandoTrain.Enabled = !valueFromAppSettings;
             tsmiTelephoneNordic.Enabled = !valueFromAppSettings;
