@@ -261,10 +261,10 @@ namespace Busylight_BRIVOLIA
             {
                 Logger.WriteLine("Busylight.Away device found, proceeding");
 
-                BusylightColor colorRed = new BusylightColor();
-                colorRed.BlueRgbValue = Registry.GetDwordValue("Away", "Blue", 0);
-                colorRed.RedRgbValue = Registry.GetDwordValue("Away", "Red", defaultvalues.default_away_red);
-                colorRed.GreenRgbValue = Registry.GetDwordValue("Away", "Green", defaultvalues.default_away_green);
+                BusylightColor awayColor = new BusylightColor();
+                awayColor.BlueRgbValue = Registry.GetDwordValue("Away", "Blue", 0);
+                awayColor.RedRgbValue = Registry.GetDwordValue("Away", "Red", defaultvalues.default_away_red);
+                awayColor.GreenRgbValue = Registry.GetDwordValue("Away", "Green", defaultvalues.default_away_green);
 
                 BusylightColor flashColor = new BusylightColor();
                 flashColor.BlueRgbValue = Registry.GetDwordValue("MissedCallAlert", "Blue", defaultvalues.default_missedConversationAlert_blue);
@@ -272,11 +272,11 @@ namespace Busylight_BRIVOLIA
                 flashColor.GreenRgbValue = Registry.GetDwordValue("MissedCallAlert", "Green", 0);
                 if (MissedSignalling == true)
                 {
-                    busylight.ColorWithFlash(colorRed, flashColor, "Away");
+                    busylight.ColorWithFlash(awayColor, flashColor, "Away");
                 }
                 else
                 {
-                    busylight.Light(colorRed, "Away");
+                    busylight.Light(awayColor, "Away");
                 }
 
             }
@@ -297,11 +297,11 @@ namespace Busylight_BRIVOLIA
             {
                 Logger.WriteLine("Busylight.Away device found, proceeding");
 
-                BusylightColor colorRed = new BusylightColor();
+                BusylightColor lunchColor = new BusylightColor();
 
-                colorRed.BlueRgbValue = Registry.GetDwordValue("Lunch", "Blue", defaultvalues.default_lunch_blue);
-                colorRed.RedRgbValue = Registry.GetDwordValue("Lunch", "Red", 0);
-                colorRed.GreenRgbValue = Registry.GetDwordValue("Lunch", "Green", defaultvalues.default_lunch_green);
+                lunchColor.BlueRgbValue = Registry.GetDwordValue("Lunch", "Blue", defaultvalues.default_lunch_blue);
+                lunchColor.RedRgbValue = Registry.GetDwordValue("Lunch", "Red", 0);
+                lunchColor.GreenRgbValue = Registry.GetDwordValue("Lunch", "Green", defaultvalues.default_lunch_green);
 
                 BusylightColor flashColor = new BusylightColor();
                 flashColor.BlueRgbValue = Registry.GetDwordValue("MissedCallAlert", "Blue", defaultvalues.default_missedConversationAlert_blue);
@@ -309,11 +309,11 @@ namespace Busylight_BRIVOLIA
                 flashColor.GreenRgbValue = Registry.GetDwordValue("MissedCallAlert", "Green", 0);
                 if (MissedSignalling == true)
                 {
-                    busylight.ColorWithFlash(colorRed, flashColor, "Lunch");
+                    busylight.ColorWithFlash(lunchColor, flashColor, "Lunch");
                 }
                 else
                 {
-                    busylight.Light(colorRed, "Lunch");
+                    busylight.Light(lunchColor, "Lunch");
                 }
 
             }
@@ -487,12 +487,11 @@ namespace Busylight_BRIVOLIA
         internal void SetSoundCheck(bool playSound)
         {
             Logger.WriteLine("Busylight.SetSoundCheck called");
-            int selected_clip = Registry.GetDwordValue("SoundClip", 5);
-            BusylightSoundClip slectedSoundClicp = (BusylightSoundClip)selected_clip;
+            BusylightSoundClip selectedSoundClip = (BusylightSoundClip)Registry.GetDwordValue("SoundClip", 5);
             if (playSound == true)
             {
                 int volume = Registry.GetDwordValue("Volume", defaultvalues.default_volume);
-                busylight.AlertAndReturn(Busylight.BusylightColor.Red, slectedSoundClicp, (BusylightVolume)volume, "Test");
+                busylight.AlertAndReturn(Busylight.BusylightColor.Red, selectedSoundClip, (BusylightVolume)volume, "Test");
                 System.Threading.Thread.Sleep(5000);
             }
         }

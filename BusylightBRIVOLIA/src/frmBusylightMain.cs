@@ -268,8 +268,7 @@ namespace Busylight_BRIVOLIA
             bool valueFromAppSettings;
             // Defaults to clip value 5, the clip that Ringing plays, when unset; the out flag
             // reports whether the value came from app settings.
-            int soundClipInt = Registry.GetDwordValue("SoundClip", 5, out valueFromAppSettings);
-            Busylight.BusylightSoundClip sound = (Busylight.BusylightSoundClip)soundClipInt;
+            Busylight.BusylightSoundClip sound = (Busylight.BusylightSoundClip)Registry.GetDwordValue("SoundClip", 5, out valueFromAppSettings);
 
             tsmiOpenOffice.Checked = (sound == Busylight.BusylightSoundClip.OpenOffice);
             tsmiQuiet.Checked = (sound == Busylight.BusylightSoundClip.Quiet);
