@@ -237,7 +237,7 @@ namespace Busylight_BRIVOLIA
             {
                 // Must be read before _actualPresence is overwritten on the next line; it records
                 // whether the user was away when the call came in.
-                bool back = (_actualPresence == PresenceState.Away);
+                bool actualPresenceIsAway = (_actualPresence == PresenceState.Away);
                 _actualPresence = PresenceState.Ringing;
                 if (busylight != null)
                 {
@@ -253,7 +253,7 @@ namespace Busylight_BRIVOLIA
                     // With MuteOnAway set and the user away, the call is shown as a silent pulse.
                     // PulseEventType is switched to Alert only for this call so the pulse gets
                     // alert priority, then restored so later presence pulses stay on Presence.
-                    if (back && muteOnAway)
+                    if (actualPresenceIsAway && muteOnAway)
                     {
                         busylight.PulseEventType = "Alert";
                         busylight.Pulse(blc_Light, "Call Alert");
@@ -326,7 +326,7 @@ namespace Busylight_BRIVOLIA
 
         /// <summary>
         /// Uses the Lunch colours and the Lunch event name but records the state as Away. A call
-        /// that rings during lunch therefore counts as "back", which mutes it when MuteOnAway is
+        /// that rings during lunch therefore counts as away, which mutes it when MuteOnAway is
         /// set.
         /// </summary>
         internal void Lunch()
@@ -538,8 +538,7 @@ namespace Busylight_BRIVOLIA
         {
             Logger.WriteLine("Busylight.SetSoundCheck called");
 
-            int soundClip = Registry.GetDwordValue("SoundClip", 5);
-            BusylightSoundClip mySoundClip = (BusylightSoundClip)soundClip;
+            BusylightSoundClip selectedSoundClip = (BusylightSoundClip)Registry.GetDwordValue("SoundClip", 5);
 
             if (playSound)
             {
@@ -548,7 +547,7 @@ namespace Busylight_BRIVOLIA
                 int volume = Registry.GetDwordValue("Volume", defaultvalues.default_volume);
                 busylight.AlertAndReturn(
                    Busylight.BusylightColor.Red,
-                   mySoundClip, (BusylightVolume)volume, "Test"
+                   selectedSoundClip, (BusylightVolume)volume, "Test"
                    );
                 // Blocks the calling thread for five seconds so the test alert can play before
                 // control returns.
@@ -620,11 +619,11 @@ namespace Busylight_BRIVOLIA
             // A stored value below zero, or no stored value, means "no choice" and the brightness
             // is picked from the device type. Any value of 0 or more is cast to the enum without a
             // range check.
-            int iBri = Registry.GetDwordValue("DefaultBrightness", -1);
-            if (iBri >= 0)
+            int brightness = Registry.GetDwordValue("DefaultBrightness", -1);
+            if (brightness >= 0)
             {
-                defaultvalues = new BusylightDefaults((BusylightBrigthness)iBri);
-                selectedBrightness = ((BusylightBrigthness)iBri);
+                defaultvalues = new BusylightDefaults((BusylightBrigthness)brightness);
+                selectedBrightness = (BusylightBrigthness)brightness;
             }
             else if (busylight.IsOmegaConnected) 
             { 
