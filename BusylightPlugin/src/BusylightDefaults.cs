@@ -188,11 +188,11 @@ namespace Busylight_BRIVOLIA
         /// </summary>
         internal static Dictionary<int, string> _brivolia_profile_mapping = new Dictionary<int, string>()
         {
-            { 15, "Available" },
-            { 17, "Away" },
-            { 18, "DoNotDisturb" },
-            { 16, "Lunch" },
-            { 19, "BusinessTrip" }
+            { (int)PresenceProviders.Presence._BRIVOLIA.PhoneProfile.Available, "Available" },
+            { (int)PresenceProviders.Presence._BRIVOLIA.PhoneProfile.Away, "Away" },
+            { (int)PresenceProviders.Presence._BRIVOLIA.PhoneProfile.DoNotDisturb, "DoNotDisturb" },
+            { (int)PresenceProviders.Presence._BRIVOLIA.PhoneProfile.Lunch, "Lunch" },
+            { (int)PresenceProviders.Presence._BRIVOLIA.PhoneProfile.BusinessTrip, "BusinessTrip" }
         };
     }
 }
